@@ -1,0 +1,507 @@
+using UnityEngine;
+
+[System.Serializable]
+public class hareket : MonoBehaviour {
+	  public GameObject lastik1;
+      public GameObject lastik3;
+      public Texture frenTexture;
+      public Texture gazTexture;
+      public GUISkin MenuSkin;
+      public Texture direksiyon;
+	  bool pausemi = false;
+	  public Texture pause;
+      public Texture vites1;
+	  public GameObject silindir;
+	  public GameObject sphere;
+	  int kamerailkdokunmax;
+	  int kamerailkdokunmay;
+	  int kameradokunmax;
+	  int kameradokunmay;
+	  bool kamerailkdokunmami;
+	  double kamerailky;
+	  double kamerailkx;
+	  double spheresayisi;
+	  public GameObject kamerakuresi;
+      public Texture vites2;
+      bool vites=true;
+    bool suredoldumu=false;
+	int sayigeri;
+	GUIText countdown;
+	void Start () {
+		hangivitesTexture=vites1;
+		InvokeRepeating("gerisayim",1,1);
+		sayigeri=int.Parse(countdown.text.ToString());
+		ilksayi=int.Parse(countdown.text.ToString());
+	}
+	void Awake () {
+		countdown = GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
+		Time.timeScale = 1;
+		
+	}
+    public GameObject sagonteker;
+    public GameObject solonteker;
+    public GameObject solarkateker;
+    public GameObject sagarkateker;
+    	 Texture hangivitesTexture;
+       
+     
+       
+     void Update() {
+   
+       	if (suredoldumu==false && pausemi==false && kaza==false) {
+		if (cubuk1onay==false || cubuk2onay==false || cubuk3onay==false || cubuk4onay==false){
+
+      lastik1.transform.localEulerAngles = new Vector3(0, (float)(direksiyonaci/10), 0);
+      lastik3.transform.localEulerAngles = new Vector3(0, (float)(direksiyonaci/10), 0);
+
+	   sagarkateker.transform.Rotate(Vector3.left * (float)hiz*100);
+      solarkateker.transform.Rotate(Vector3.right * (float)hiz*100);
+      sagonteker.transform.Rotate(Vector3.left * (float)hiz*100,Space.Self);
+      solonteker.transform.Rotate(Vector3.right * (float)hiz*100,Space.Self);
+   	if (direksiyondami==false) {
+      if (direksiyonaci < -3) {
+      direksiyonaci=direksiyonaci+4;
+      }
+      else if (direksiyonaci > 3) {
+      direksiyonaci=direksiyonaci-4;
+      }
+      }  
+                  if (Input.touchCount != 0) {
+
+                        for (int i = 0; i < Input.touchCount; ++i)
+                        {
+                            Touch touch = Input.touches[i];
+
+                            if (touch.phase == TouchPhase.Began)
+                            {
+                                if (touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y > Screen.height/2 && touch.position.y < Screen.height*3/4) {
+                                if (vites) {
+								vites=false;
+                                hangivitesTexture=vites2;
+
+                                }
+                                else {
+								vites=true;
+                                hangivitesTexture=vites1;
+                                }
+                                }
+
+                            if (touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0){
+                            ilkdokunmax=touch.position.x;
+                            ilkdokunmay=touch.position.y;
+                            direksiyondami=true;
+                            deger=direksiyonaci;
+                            }
+                            if (touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) {
+                            frendugme=true;
+                            }
+                            if (touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4) {
+                            hizdugme=true;
+                            }
+							
+
+                              if (!(touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y > Screen.height/2 && touch.position.y < Screen.height*3/4) && !(touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0) && !(touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) && !(touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4)) {
+								kamerailkdokunmami=true;
+                            	kamerailky=sphere.transform.eulerAngles.x;
+								kamerailkx=kamerakuresi.transform.localEulerAngles.y;
+								kamerailkdokunmax=(int)touch.position.x;
+								kamerailkdokunmay=(int)touch.position.y;
+                              }
+                              else {
+							  
+								kamerailkdokunmami=false;
+							  }
+                            }
+							
+							
+							if (touch.phase == TouchPhase.Moved)
+                     		{
+							if (kamerailkdokunmami) {
+                     		if (!(touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y > Screen.height/2 && touch.position.y < Screen.height*3/4) && !(touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0) && !(touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) && !(touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4)) {
+							double giden=(kamerailkx+(touch.position.x-kamerailkdokunmax)/Screen.width*500);
+							Vector3 op=kamerakuresi.transform.localEulerAngles;
+							op.y=(float)giden;
+							kamerakuresi.transform.localEulerAngles=op;
+							Vector3 oi = new Vector3(Mathf.Clamp((int)(kamerailky-(touch.position.y-kamerailkdokunmay)/Screen.height*500),0,60),  sphere.transform.rotation.eulerAngles.y, sphere.transform.rotation.eulerAngles.z);
+									Quaternion rotation = sphere.transform.rotation;
+									rotation.eulerAngles = oi;
+									sphere.transform.rotation = rotation;
+									}
+							}	
+								
+							
+                            if (touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/4 && touch.position.y > Screen.height/4 ) {
+							if (ilkkeza==false) {
+							ilkkezb=false;
+							ilkkezc=false;
+							ilkkezd=false;
+							ilkdokunmax=touch.position.x;
+                            ilkdokunmay=touch.position.y;
+							ilkkeza=true;
+							deger=direksiyonaci;
+							}
+                            dokunmax=touch.position.x;
+                            dokunmay=touch.position.y;
+                            direksiyonaci=((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)+deger;
+                            if (direksiyonaci>360) {
+                            direksiyonaci=360;
+                            }
+                            else if (direksiyonaci <-360) {
+                            direksiyonaci=-360;
+                            }
+                            }
+                            
+                            else if (touch.position.x > Screen.height/4 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > Screen.height/4) {
+							if (ilkkezb==false) {
+							ilkkeza=false;
+							ilkkezc=false;
+							ilkkezd=false;
+							ilkdokunmax=touch.position.x;
+                            ilkdokunmay=touch.position.y;
+							ilkkezb=true;
+							
+							deger=direksiyonaci;
+							}
+                            dokunmax=touch.position.x;
+                            dokunmay=touch.position.y;
+                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*-360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)-deger);
+                            if (direksiyonaci>360) {
+                            direksiyonaci=360;
+                            }
+                            else if (direksiyonaci <-360) {
+                            direksiyonaci=-360;
+                            }
+                            }
+                            
+                            else if (touch.position.x > 0 && touch.position.y < Screen.height/4 && touch.position.x < Screen.height/4 && touch.position.y > 0) {
+							if (ilkkezc==false) {
+							ilkkeza=false;
+							ilkkezb=false;
+							ilkkezd=false;
+							ilkdokunmax=touch.position.x;
+                            ilkdokunmay=touch.position.y;
+							ilkkezc=true;
+							deger=direksiyonaci;
+							}
+                            dokunmax=touch.position.x;
+                            dokunmay=touch.position.y;
+                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*-360)-deger);
+                            if (direksiyonaci>360) {
+                            direksiyonaci=360;
+                            }
+                            else if (direksiyonaci <-360) {
+                            direksiyonaci=-360;
+                            }
+                            }
+                            
+                            else if (touch.position.x > Screen.height/4 && touch.position.y < Screen.height/4 && touch.position.x < Screen.height/2 && touch.position.y > 0) {
+							if (ilkkezd==false) {
+							ilkkeza=false;
+							ilkkezb=false;
+							ilkkezc=false;
+							ilkdokunmax=touch.position.x;
+                            ilkdokunmay=touch.position.y;
+							ilkkezd=true;
+							deger=direksiyonaci;
+							}
+                            dokunmax=touch.position.x;
+                            dokunmay=touch.position.y;
+                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)-deger);
+                            if (direksiyonaci>360) {
+                            direksiyonaci=360;
+                            }
+                            else if (direksiyonaci <-360) {
+                            direksiyonaci=-360;
+                            }
+                            }
+                            
+                            else {
+							ilkkeza=false;
+							ilkkezb=false;
+							ilkkezc=false;
+							ilkkezd=false;
+                            }
+							}
+							if (touch.phase == TouchPhase.Ended)
+                     		{
+							if (touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) {
+                            frendugme=false;
+                            }    
+                            if (touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4) {
+                            hizdugme=false;
+                            }       
+                            if (touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0){
+                            direksiyondami=false;
+							}    
+							}
+							
+                  
+                        }
+                    }  
+                  if (hizdugme) {
+                       if (vites) {
+                        if(hiz<0.12f) {
+                                hiz=hiz+0.001f;
+                                }
+                       }
+                       else {
+                       if(hiz>-0.12f) {
+                                hiz=hiz-0.001f;
+                                }
+                       }
+                     }
+                    else if (frendugme){
+                        if (hiz>0){ 
+                                if(hiz>0) {
+                                hiz=hiz-0.002f;
+                                }
+                                if(hiz<0) {
+                                hiz=0;
+                                }
+                                }
+                        else if (hiz<0){ 
+                                if(hiz<0) {
+                                hiz=hiz+0.002f;
+                                }
+                                if(hiz>0) {
+                                hiz=0;
+                                }
+                                }
+
+                    }
+                        else {
+                        if (hiz>0){ 
+                                if(hiz>0) {
+                                hiz=hiz-0.001f;
+                                }
+                                if(hiz<0) {
+                                hiz=0;
+                                }
+                                }
+                        else if (hiz<0){ 
+                                if(hiz<0) {
+                                hiz=hiz+0.001f;
+                                }
+                                if(hiz>0) {
+                                hiz=0;
+                                }
+                                }
+                        }
+
+                  
+
+					
+
+                
+                    	if (direksiyonaci>0) {
+		transform.RotateAround(silindir.transform.position, new Vector3(0,1,0), (float)(direksiyonaci*hiz/30));
+                    }
+					else if (direksiyonaci<0) {
+                    transform.RotateAround(silindir.transform.position, new Vector3(0,1,0), (float)(direksiyonaci*hiz/30));
+                    }
+
+
+               transform.Translate(Vector3.forward * (float)hiz*100*Time.deltaTime,  Space.Self);
+
+                if (hiz>=0) {
+                audio.pitch=(float)(0.2f + hiz);
+               
+
+                }
+                else {
+                audio.pitch=(float)(0.2f - hiz); 
+                }
+				    }
+            }
+				}
+
+
+                 void OnGUI() {
+			 int screenheight=Screen.width;
+ int screenwidth=Screen.height;
+
+ GUI.skin=MenuSkin;
+
+     if (cubuk1onay && cubuk2onay && cubuk3onay && cubuk4onay) {
+	 Time.timeScale=0;
+	  GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 
+	 if (PreviewLabs.PlayerPrefs.HasKey("kacacik")) {
+		if (PreviewLabs.PlayerPrefs.GetInt("kacacik")==int.Parse(Application.loadedLevelName.ToString())){
+			PreviewLabs.PlayerPrefs.SetInt("kacacik",int.Parse(Application.loadedLevelName.ToString())+1);
+			PreviewLabs.PlayerPrefs.Flush();
+		}
+	 }
+	 else {
+			PreviewLabs.PlayerPrefs.SetInt("kacacik",int.Parse(Application.loadedLevelName.ToString())+1);
+			PreviewLabs.PlayerPrefs.Flush();
+	 }
+
+	 
+	 GUI.Label(new Rect(0, screenwidth/20, screenheight, screenwidth/8), "" + "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
+     if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Next Level")){
+		 Application.LoadLevel((int.Parse(Application.loadedLevelName.ToString())+1).ToString());
+     }
+	 
+	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Restart Level")){
+	 Application.LoadLevel(Application.loadedLevelName.ToString());
+	}
+
+	 
+	 
+	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*8, screenheight/2, screenwidth/6), "Main Menu")){
+	 Application.LoadLevel("Menu");
+	}
+    }
+	else if (kaza) {
+	 GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 
+	 GUI.Label(new Rect(screenheight/4, screenwidth/20,screenheight/2,screenwidth/8), "CRASHED");
+     
+	 
+	 if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Restart Level")){
+	 Application.LoadLevel(Application.loadedLevelName.ToString());
+		}
+
+	 
+	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Main Menu")){
+	 Application.LoadLevel("Menu");
+		}
+	}
+	
+		else if (pausemi) {
+	 GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 
+     if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Resume Game")){
+	 Time.timeScale=1;
+	pausemi=false;
+    }
+	
+	if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Restart Game")){
+	 Application.LoadLevel(Application.loadedLevelName.ToString());
+	 pausemi=false;
+    }
+	
+	
+	if(GUI.Button(new Rect(screenheight/4, screenwidth/12*8, screenheight/2, screenwidth/6), "Main Menu")){
+	 Application.LoadLevel("Menu");
+	 Time.timeScale=1;
+	pausemi=false;
+    }
+	}
+	
+	
+	else if (suredoldumu) {
+	 GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 
+	 GUI.Label(new Rect(screenheight/4, screenwidth/20,screenheight/2,screenwidth/8), "Time is Over");
+     
+	 
+	 if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Restart Level")){
+	 Application.LoadLevel(Application.loadedLevelName.ToString());
+    }
+
+	 
+	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Main Menu")){
+	 Application.LoadLevel("Menu");
+    }
+	}
+	
+	
+	if (suredoldumu==false && pausemi==false && kaza==false) {
+		if (cubuk1onay==false || cubuk2onay==false || cubuk3onay==false || cubuk4onay==false){
+	GUI.Button(new Rect(screenheight*6/7, screenwidth*3/4, screenheight/7, screenwidth/4), gazTexture);
+    GUI.Button(new Rect(screenheight*6/7, screenwidth/4, screenheight/7, screenwidth/4), hangivitesTexture);
+    GUI.Button(new Rect(screenheight*9/14, screenwidth*3/4, screenheight/6, screenwidth/4), frenTexture);
+    GUI.Button(new Rect(screenheight*6/7, screenwidth/4, screenheight/7, screenwidth/4), hangivitesTexture);
+	 if(GUI.Button(new Rect(10, 10, screenheight/12, screenheight/12), pause)){
+	 pausemi=true;
+	 Time.timeScale=0;
+	  
+      }
+      GUIUtility.RotateAroundPivot((float)direksiyonaci,new Vector2(screenwidth/4, Screen.height-(screenwidth/4))); 
+      GUI.DrawTexture(new Rect(0,screenwidth/2,screenwidth/2,screenwidth/2), direksiyon, ScaleMode.StretchToFill, true, 0);
+      
+		}}
+			
+  
+    
+                    
+      
+
+}
+
+	void OnTriggerEnter(Collider dururlari) {
+	Time.timeScale=0;
+	kaza=true;
+	}
+
+
+    bool hizdugme=false;
+    bool frendugme=false;
+    double hiz=0;
+    bool direksiyondami=false;
+    double direksiyonaci=0;
+    double deger;
+    bool kaza=false;
+    double ilkdokunmax=0;
+    double ilkdokunmay=0;
+    double dokunmax;
+    double dokunmay;
+    bool ilkkeza=false;
+    bool ilkkezb=false;
+    bool ilkkezc=false;
+    bool ilkkezd=false;
+    int ilksayi;
+   bool cubuk1onay;
+   bool cubuk2onay;
+   bool cubuk3onay;
+   bool cubuk4onay;
+   
+     public void p1onay() {
+   cubuk1onay=true;
+   }
+
+     public void p1iptal() {
+   cubuk1onay=false;
+   }
+
+      public void p2onay() {
+   cubuk2onay=true;
+   }
+
+      public void p2iptal() {
+   cubuk2onay=false;
+   }
+
+      public void p3onay() {
+   cubuk3onay=true;
+   }
+
+      public void p3iptal() {
+   cubuk3onay=false;
+   }
+
+      public void p4onay() {
+   cubuk4onay=true;
+   }
+
+      public void p4iptal() {
+   cubuk4onay=false;
+   }
+
+   	  void gerisayim() {
+   	sayigeri--;
+	if (sayigeri>0) {
+	 countdown.text=sayigeri.ToString();
+	}
+	else if (sayigeri >= 0) {
+	suredoldumu=true;
+	countdown.text="";
+	}
+	}
+
+   AndroidJavaClass javaClass3;   
+
+    AndroidJavaClass javaClass7;
+} 

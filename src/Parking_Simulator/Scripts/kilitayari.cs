@@ -1,0 +1,23 @@
+using UnityEngine;
+using System;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
+
+[System.Serializable]
+public class kilitayari : MonoBehaviour {
+int kacacik=1;
+bool t = true;
+void Start () {
+	if (PlayerPrefs.HasKey("kacacik")==t){
+
+	kacacik=PlayerPrefs.GetInt("kacacik");
+	PlayerPrefs.Flush();
+
+	for (int i=2;i<=kacacik;i++){
+	GameObject.Find("k"+i).active=false;
+	}
+	
+	}
+	
+
+}
+}

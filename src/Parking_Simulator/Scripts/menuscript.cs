@@ -1,0 +1,89 @@
+using UnityEngine;
+
+[System.Serializable]
+public class menuscript : MonoBehaviour {
+	public Camera kamera1;
+	   public Camera kamera2;
+	private Camera kamera;
+	
+	private int deger;
+	AndroidJavaClass javaClass1;
+	
+	   bool reklamacilsin=true;
+	void Start () {
+	kamera = kamera1;
+	}
+
+
+
+	  public Texture carpi;
+  public Texture reklam;
+	AndroidJavaClass javaClass3;   
+
+
+  void Update () {
+  if (Input.GetKeyDown(KeyCode.Escape) && kamera==kamera1){
+	Application.Quit();
+	}
+      if (Input.touchCount > 0 ) {
+	if (deger == 0) {
+	  
+		RaycastHit hit=new RaycastHit();
+		Ray ray = kamera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
+		if (Physics.Raycast(ray, out hit, 100)) {
+			if (hit.collider.gameObject.name=="41") {
+			kamera1.active=false;
+			kamera2.active=true;
+			kamera=kamera2;
+			
+			}
+			else if (hit.collider.gameObject.name=="42") {
+			Application.OpenURL("market://details?id=com.example.busparking");
+			}
+			else if (hit.collider.gameObject.name=="44") {
+			Application.OpenURL("market://details?id=com.example.drivingsimulator");
+			}
+			else if (hit.collider.gameObject.name=="45") {
+			Application.OpenURL("market://details?id=com.example.parkingsimulator");
+			}
+			else if (hit.collider.gameObject.name=="46") {
+			
+			Application.OpenURL("market://details?id=com.example.drivingsimulator");
+			}
+			else if (hit.collider.gameObject.name=="43") {
+			kamera2.active=false;
+			kamera1.active=true;
+			kamera=kamera1;
+			
+			}
+			else {
+			Application.LoadLevel(hit.collider.gameObject.name);
+			}
+			}
+		deger=1;
+	}
+
+	} else {
+		deger = 0;
+	}
+  }
+
+  void OnGUI() {
+  	       
+	if (reklamacilsin) {
+   int screenheight=Screen.width;
+  int screenwidth=Screen.height;
+	
+	  if(GUI.Button(new Rect(0, 0, screenheight/8*7, screenwidth), reklam)){
+		 reklamacilsin=false;
+		 Application.OpenURL("market://details?id=com.example.speedtrafficracer");
+		}
+		else if (GUI.Button(new Rect(screenheight/8*7, screenwidth - screenheight/8, screenheight/8, screenheight/8), carpi)){
+		reklamacilsin=false;
+		}
+		}
+  }
+
+
+
+}

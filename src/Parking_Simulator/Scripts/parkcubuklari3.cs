@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class parkcubuklari3 : MonoBehaviour {
+       private hareket script; 
+	   public GameObject araba;
+	// Use this for initialization
+	void Start () {
+       araba=GameObject.Find("otobus");
+	   script=(hareket)araba.GetComponent("hareket");
+	}
+	void OnTriggerEnter(Collider girdi) {
+	script.p3onay();
+	}
+      void OnTriggerExit(Collider cikti) {
+      script.p3iptal();
+      }
+}
