@@ -153,7 +153,7 @@ namespace UnityEngine {
 			Input.fingers.Clear();
 			Application.loadedLevelName = name;
 			scenes[name]();
-			foreach (MonoBehaviour b in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()) {
+			foreach (MonoBehaviour b in Behaviours()) {
 				b.Send("Awake");
 			}
 			log.Add("loaded " + name);

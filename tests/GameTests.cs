@@ -193,7 +193,7 @@ public class GameTests {
 		Assert.Equal(0, arm.localEulerAngles.z);
 		Play("wait 9.5");
 		Assert.InRange(arm.localEulerAngles.z, 88, 91);
-		Assert.Equal(3, Vector3Distance(arm.position, Find("hinge").position), 3);
+		Assert.Equal(3, System.Numerics.Vector3.Distance(arm.position, Find("hinge").position), 3);
 		Play("wait 9");
 		Assert.InRange(Signed(arm.localEulerAngles.z), -1, 3);
 		Play("wait 3");
@@ -202,8 +202,6 @@ public class GameTests {
 		Play(Gas, "wait 4");
 		Assert.Contains("CRASHED", Program.Show());
 	}
-
-	static float Vector3Distance(Vector3 a, Vector3 b) => System.MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 
 	[Fact]
 	public void BarrierWithNoDelayStartsAtOnce() {
