@@ -87,12 +87,10 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		internal static List<Collider> colliders => Engine.objects.Where(o => o.active).SelectMany(o => o.components.OfType<Collider>()).ToList();
-
 		// The nearest collider that the ray meets within maxDistance.
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit();
-			foreach (Collider c in colliders) {
+			foreach (Collider c in Engine.Active<Collider>()) {
 				N.Vector3 toCentre = (N.Vector3)c.transform.position - ray.origin;
 				float along = N.Vector3.Dot(toCentre, ray.direction);
 				float distance = along - MathF.Sqrt(c.radius * c.radius - toCentre.LengthSquared() + along * along);
@@ -153,7 +151,7 @@ namespace UnityEngine {
 			Input.fingers.Clear();
 			Application.loadedLevelName = name;
 			scenes[name]();
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour>()) {
 				b.Send("Awake");
 			}
 			log.Add("loaded " + name);
@@ -162,11 +160,11 @@ namespace UnityEngine {
 		public static void Frame() {
 			Time.deltaTime = frameTime * Time.timeScale;
 			Input.Begin();
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().Where(b => !b.started)) {
 				b.started = true;
 				b.Send("Start");
 			}
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour>()) {
 				b.Send("Update");
 			}
 			clock += Time.deltaTime;
@@ -178,7 +176,7 @@ namespace UnityEngine {
 			}
 			Contacts();
 			GUI.shown.Clear();
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour>()) {
 				GUIUtility.angle = 0;
 				b.Send("OnGUI");
 			}
@@ -195,11 +193,12 @@ namespace UnityEngine {
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours() => objects.Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+		// The components of that type on active objects, as they stand now.
+		internal static List<T> Active<T>() => objects.Where(o => o.active).SelectMany(o => o.components.OfType<T>()).ToList();
 
 		// Colliders of different root objects that stop or begin overlapping tell the behaviours of both, the ones that stop first.
 		static void Contacts() {
-			List<Collider> all = Physics.colliders;
+			List<Collider> all = Active<Collider>();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++) {
 				for (int j = i + 1; j < all.Count; j++) {
