@@ -5,11 +5,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public enum KeyCode { Escape }
 
 	public struct Touch {
+		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -17,6 +18,7 @@ namespace UnityEngine {
 	public static class Input {
 		internal class Finger {
 			public Vector2 position, last;
+			public int id;
 			public bool seen, lifted;
 		}
 		internal static Dictionary<int, Finger> fingers = new Dictionary<int, Finger>();
@@ -32,7 +34,7 @@ namespace UnityEngine {
 		// The host puts a finger down at a point, or moves it there.
 		public static void Press(int finger, float x, float y) {
 			if (!fingers.ContainsKey(finger)) {
-				fingers[finger] = new Finger { last = new Vector2(x, y) };
+				fingers[finger] = new Finger { id = finger, last = new Vector2(x, y) };
 			}
 			fingers[finger].position = new Vector2(x, y);
 		}
@@ -43,7 +45,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Begin() {
-			touches = fingers.Values.Select(f => new Touch { position = f.position, phase = !f.seen ? TouchPhase.Began : f.lifted ? TouchPhase.Ended : f.position.x != f.last.x || f.position.y != f.last.y ? TouchPhase.Moved : TouchPhase.Stationary }).ToArray();
+			touches = fingers.Values.Select(f => new Touch { fingerId = f.id, position = f.position, phase = !f.seen ? TouchPhase.Began : f.lifted ? TouchPhase.Ended : f.position.x != f.last.x || f.position.y != f.last.y ? TouchPhase.Moved : TouchPhase.Stationary }).ToArray();
 		}
 		internal static void End() {
 			foreach (int id in fingers.Keys.ToList()) {

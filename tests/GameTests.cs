@@ -59,8 +59,9 @@ public class GameTests {
 		Assert.DoesNotContain("reklam", Program.Show());
 		Assert.Equal(new[] { "loaded Menu" }, Engine.log);
 		Program.Start();
-		Play("tap 10 470");
+		Play("tap 400 240");
 		Assert.DoesNotContain("reklam", Program.Show());
+		Assert.Contains("seen by kamera1", Program.Show());
 		Assert.Equal(new[] { "loaded Menu", "opened market://details?id=com.example.speedtrafficracer" }, Engine.log);
 	}
 
@@ -85,7 +86,10 @@ public class GameTests {
 		Play("wait 1");
 		Assert.Equal(z, bus.position.z);
 		Assert.Equal(0.2f, Pitch(), 3);
-		Play("up 2", Gas, "wait 1", "up 1", "wait 2");
+		// fingers slid off the brake and the gas before they are lifted: the bus coasts, not brakes, to a stop
+		Play("move 2 580 200", "up 2", Gas, "wait 1", "move 1 780 200", "up 1", "wait 0.6");
+		Assert.Equal(0.213f, Pitch(), 3);
+		Play("wait 2");
 		z = bus.position.z;
 		Play("wait 1");
 		Assert.Equal(z, bus.position.z);
@@ -105,6 +109,8 @@ public class GameTests {
 		Assert.True(Find("otobus").eulerAngles.y > 1);
 		Assert.True(Find("otobus").position.x > 0);
 		Play("up 2", "wait 1");
+		Assert.InRange(Find("lastik1").localEulerAngles.y, 0, 0.3f);
+		Play("up 1", "down 2 60 180", "move 2 61 180", "move 2 110 180", "move 2 300 180", "up 2", "wait 1");
 		Assert.InRange(Find("lastik1").localEulerAngles.y, 0, 0.3f);
 	}
 

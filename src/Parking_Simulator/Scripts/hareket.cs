@@ -90,13 +90,16 @@ public class hareket : MonoBehaviour {
                             ilkdokunmax=touch.position.x;
                             ilkdokunmay=touch.position.y;
                             direksiyondami=true;
+                            direksiyonparmak=touch.fingerId;
                             deger=direksiyonaci;
                             }
                             if (touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) {
                             frendugme=true;
+                            frenparmak=touch.fingerId;
                             }
                             if (touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4) {
                             hizdugme=true;
+                            hizparmak=touch.fingerId;
                             }
 							
 
@@ -222,15 +225,15 @@ public class hareket : MonoBehaviour {
 							ilkkezd=false;
                             }
 							}
-							if (touch.phase == TouchPhase.Ended)
+							if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                      		{
-							if (touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) {
+							if (touch.fingerId == frenparmak) {
                             frendugme=false;
                             }    
-                            if (touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4) {
+                            if (touch.fingerId == hizparmak) {
                             hizdugme=false;
                             }       
-                            if (touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0){
+                            if (touch.fingerId == direksiyonparmak){
                             direksiyondami=false;
 							}    
 							}
@@ -439,6 +442,9 @@ public class hareket : MonoBehaviour {
 
     bool hizdugme=false;
     bool frendugme=false;
+    int hizparmak;
+    int frenparmak;
+    int direksiyonparmak;
     double hiz=0;
     bool direksiyondami=false;
     double direksiyonaci=0;

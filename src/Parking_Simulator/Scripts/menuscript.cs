@@ -26,7 +26,7 @@ public class menuscript : MonoBehaviour {
 	Application.Quit();
 	}
       if (Input.touchCount > 0 ) {
-	if (deger == 0) {
+	if (deger == 0 && !reklamacilsin) {
 	  
 		RaycastHit hit=new RaycastHit();
 		Ray ray = kamera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
