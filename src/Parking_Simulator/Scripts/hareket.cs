@@ -320,14 +320,14 @@ public class hareket : MonoBehaviour {
 
 
                  void OnGUI() {
-			 int screenheight=Screen.width;
- int screenwidth=Screen.height;
+			 int screenwidth=Screen.width;
+ int screenheight=Screen.height;
 
  GUI.skin=MenuSkin;
 
      if (cubuk1onay && cubuk2onay && cubuk3onay && cubuk4onay) {
 	 Time.timeScale=0;
-	  GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	  GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
 	 
 	 if (PreviewLabs.PlayerPrefs.HasKey("kacacik")) {
 		if (PreviewLabs.PlayerPrefs.GetInt("kacacik")==int.Parse(Application.loadedLevelName.ToString())){
@@ -341,52 +341,52 @@ public class hareket : MonoBehaviour {
 	 }
 
 	 
-	 GUI.Label(new Rect(0, screenwidth/20, screenheight, screenwidth/8), "" + "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
-     if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Next Level")){
+	 GUI.Label(new Rect(0, screenheight/20, screenwidth, screenheight/8), "" + "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
+     if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Next Level")){
 		 Application.LoadLevel((int.Parse(Application.loadedLevelName.ToString())+1).ToString());
      }
 	 
-	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Restart Level")){
+	 if(GUI.Button(new Rect(screenwidth/4, screenheight/12*5, screenwidth/2, screenheight/6), "Restart Level")){
 	 Application.LoadLevel(Application.loadedLevelName.ToString());
 	}
 
 	 
 	 
-	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*8, screenheight/2, screenwidth/6), "Main Menu")){
+	 if(GUI.Button(new Rect(screenwidth/4, screenheight/12*8, screenwidth/2, screenheight/6), "Main Menu")){
 	 Application.LoadLevel("Menu");
 	}
     }
 	else if (kaza) {
-	 GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
 	 
-	 GUI.Label(new Rect(screenheight/4, screenwidth/20,screenheight/2,screenwidth/8), "CRASHED");
+	 GUI.Label(new Rect(screenwidth/4, screenheight/20,screenwidth/2,screenheight/8), "CRASHED");
      
 	 
-	 if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Restart Level")){
+	 if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Restart Level")){
 	 Application.LoadLevel(Application.loadedLevelName.ToString());
 		}
 
 	 
-	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Main Menu")){
+	 if(GUI.Button(new Rect(screenwidth/4, screenheight/12*5, screenwidth/2, screenheight/6), "Main Menu")){
 	 Application.LoadLevel("Menu");
 		}
 	}
 	
 		else if (pausemi) {
-	 GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
 	 
-     if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Resume Game")){
+     if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Resume Game")){
 	 Time.timeScale=1;
 	pausemi=false;
     }
 	
-	if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Restart Game")){
+	if(GUI.Button(new Rect(screenwidth/4, screenheight/12*5, screenwidth/2, screenheight/6), "Restart Game")){
 	 Application.LoadLevel(Application.loadedLevelName.ToString());
 	 pausemi=false;
     }
 	
 	
-	if(GUI.Button(new Rect(screenheight/4, screenwidth/12*8, screenheight/2, screenwidth/6), "Main Menu")){
+	if(GUI.Button(new Rect(screenwidth/4, screenheight/12*8, screenwidth/2, screenheight/6), "Main Menu")){
 	 Application.LoadLevel("Menu");
 	 Time.timeScale=1;
 	pausemi=false;
@@ -395,17 +395,17 @@ public class hareket : MonoBehaviour {
 	
 	
 	else if (suredoldumu) {
-	 GUI.Box(new Rect(0, 0, screenheight, screenwidth), (string)"");
+	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
 	 
-	 GUI.Label(new Rect(screenheight/4, screenwidth/20,screenheight/2,screenwidth/8), "Time is Over");
+	 GUI.Label(new Rect(screenwidth/4, screenheight/20,screenwidth/2,screenheight/8), "Time is Over");
      
 	 
-	 if(GUI.Button(new Rect(screenheight/4, screenwidth/6, screenheight/2, screenwidth/6), "Restart Level")){
+	 if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Restart Level")){
 	 Application.LoadLevel(Application.loadedLevelName.ToString());
     }
 
 	 
-	 if(GUI.Button(new Rect(screenheight/4, screenwidth/12*5, screenheight/2, screenwidth/6), "Main Menu")){
+	 if(GUI.Button(new Rect(screenwidth/4, screenheight/12*5, screenwidth/2, screenheight/6), "Main Menu")){
 	 Application.LoadLevel("Menu");
     }
 	}
@@ -413,17 +413,17 @@ public class hareket : MonoBehaviour {
 	
 	if (suredoldumu==false && pausemi==false && kaza==false) {
 		if (cubuk1onay==false || cubuk2onay==false || cubuk3onay==false || cubuk4onay==false){
-	GUI.Button(new Rect(screenheight*6/7, screenwidth*3/4, screenheight/7, screenwidth/4), gazTexture);
-    GUI.Button(new Rect(screenheight*6/7, screenwidth/4, screenheight/7, screenwidth/4), hangivitesTexture);
-    GUI.Button(new Rect(screenheight*9/14, screenwidth*3/4, screenheight/6, screenwidth/4), frenTexture);
-    GUI.Button(new Rect(screenheight*6/7, screenwidth/4, screenheight/7, screenwidth/4), hangivitesTexture);
-	 if(GUI.Button(new Rect(10, 10, screenheight/12, screenheight/12), pause)){
+	GUI.Button(new Rect(screenwidth*6/7, screenheight*3/4, screenwidth/7, screenheight/4), gazTexture);
+    GUI.Button(new Rect(screenwidth*6/7, screenheight/4, screenwidth/7, screenheight/4), hangivitesTexture);
+    GUI.Button(new Rect(screenwidth*9/14, screenheight*3/4, screenwidth/6, screenheight/4), frenTexture);
+    GUI.Button(new Rect(screenwidth*6/7, screenheight/4, screenwidth/7, screenheight/4), hangivitesTexture);
+	 if(GUI.Button(new Rect(10, 10, screenwidth/12, screenwidth/12), pause)){
 	 pausemi=true;
 	 Time.timeScale=0;
 	  
       }
-      GUIUtility.RotateAroundPivot((float)direksiyonaci,new Vector2(screenwidth/4, Screen.height-(screenwidth/4))); 
-      GUI.DrawTexture(new Rect(0,screenwidth/2,screenwidth/2,screenwidth/2), direksiyon, ScaleMode.StretchToFill, true, 0);
+      GUIUtility.RotateAroundPivot((float)direksiyonaci,new Vector2(screenheight/4, Screen.height-(screenheight/4))); 
+      GUI.DrawTexture(new Rect(0,screenheight/2,screenheight/2,screenheight/2), direksiyon, ScaleMode.StretchToFill, true, 0);
       
 		}}
 			

@@ -71,14 +71,14 @@ public class menuscript : MonoBehaviour {
   void OnGUI() {
   	       
 	if (reklamacilsin) {
-   int screenheight=Screen.width;
-  int screenwidth=Screen.height;
+   int screenwidth=Screen.width;
+  int screenheight=Screen.height;
 	
-	  if(GUI.Button(new Rect(0, 0, screenheight/8*7, screenwidth), reklam)){
+	  if(GUI.Button(new Rect(0, 0, screenwidth/8*7, screenheight), reklam)){
 		 reklamacilsin=false;
 		 Application.OpenURL("market://details?id=com.example.speedtrafficracer");
 		}
-		else if (GUI.Button(new Rect(screenheight/8*7, screenwidth - screenheight/8, screenheight/8, screenheight/8), carpi)){
+		else if (GUI.Button(new Rect(screenwidth/8*7, screenheight - screenwidth/8, screenwidth/8, screenwidth/8), carpi)){
 		reklamacilsin=false;
 		}
 		}
