@@ -30,8 +30,8 @@ public class hareket : MonoBehaviour {
 	void Start () {
 		hangivitesTexture=vites1;
 		InvokeRepeating("gerisayim",1,1);
-		sayigeri=int.Parse(countdown.text.ToString());
-		ilksayi=int.Parse(countdown.text.ToString());
+		sayigeri=int.Parse(countdown.text);
+		ilksayi=int.Parse(countdown.text);
 	}
 	void Awake () {
 		countdown = GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
@@ -327,27 +327,27 @@ public class hareket : MonoBehaviour {
 
      if (cubuk1onay && cubuk2onay && cubuk3onay && cubuk4onay) {
 	 Time.timeScale=0;
-	  GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
+	  GUI.Box(new Rect(0, 0, screenwidth, screenheight), "");
 	 
 	 if (PreviewLabs.PlayerPrefs.HasKey("kacacik")) {
-		if (PreviewLabs.PlayerPrefs.GetInt("kacacik")==int.Parse(Application.loadedLevelName.ToString())){
-			PreviewLabs.PlayerPrefs.SetInt("kacacik",int.Parse(Application.loadedLevelName.ToString())+1);
+		if (PreviewLabs.PlayerPrefs.GetInt("kacacik")==int.Parse(Application.loadedLevelName)){
+			PreviewLabs.PlayerPrefs.SetInt("kacacik",int.Parse(Application.loadedLevelName)+1);
 			PreviewLabs.PlayerPrefs.Flush();
 		}
 	 }
 	 else {
-			PreviewLabs.PlayerPrefs.SetInt("kacacik",int.Parse(Application.loadedLevelName.ToString())+1);
+			PreviewLabs.PlayerPrefs.SetInt("kacacik",int.Parse(Application.loadedLevelName)+1);
 			PreviewLabs.PlayerPrefs.Flush();
 	 }
 
 	 
-	 GUI.Label(new Rect(0, screenheight/20, screenwidth, screenheight/8), "" + "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
+	 GUI.Label(new Rect(0, screenheight/20, screenwidth, screenheight/8), "COMPLETED IN " + (ilksayi-sayigeri).ToString() + " SECONDS");
      if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Next Level")){
-		 Application.LoadLevel((int.Parse(Application.loadedLevelName.ToString())+1).ToString());
+		 Application.LoadLevel((int.Parse(Application.loadedLevelName)+1).ToString());
      }
 	 
 	 if(GUI.Button(new Rect(screenwidth/4, screenheight/12*5, screenwidth/2, screenheight/6), "Restart Level")){
-	 Application.LoadLevel(Application.loadedLevelName.ToString());
+	 Application.LoadLevel(Application.loadedLevelName);
 	}
 
 	 
@@ -357,13 +357,13 @@ public class hareket : MonoBehaviour {
 	}
     }
 	else if (kaza) {
-	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
+	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), "");
 	 
 	 GUI.Label(new Rect(screenwidth/4, screenheight/20,screenwidth/2,screenheight/8), "CRASHED");
      
 	 
 	 if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Restart Level")){
-	 Application.LoadLevel(Application.loadedLevelName.ToString());
+	 Application.LoadLevel(Application.loadedLevelName);
 		}
 
 	 
@@ -373,7 +373,7 @@ public class hareket : MonoBehaviour {
 	}
 	
 		else if (pausemi) {
-	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
+	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), "");
 	 
      if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Resume Game")){
 	 Time.timeScale=1;
@@ -381,7 +381,7 @@ public class hareket : MonoBehaviour {
     }
 	
 	if(GUI.Button(new Rect(screenwidth/4, screenheight/12*5, screenwidth/2, screenheight/6), "Restart Game")){
-	 Application.LoadLevel(Application.loadedLevelName.ToString());
+	 Application.LoadLevel(Application.loadedLevelName);
 	 pausemi=false;
     }
 	
@@ -395,13 +395,13 @@ public class hareket : MonoBehaviour {
 	
 	
 	else if (suredoldumu) {
-	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), (string)"");
+	 GUI.Box(new Rect(0, 0, screenwidth, screenheight), "");
 	 
 	 GUI.Label(new Rect(screenwidth/4, screenheight/20,screenwidth/2,screenheight/8), "Time is Over");
      
 	 
 	 if(GUI.Button(new Rect(screenwidth/4, screenheight/6, screenwidth/2, screenheight/6), "Restart Level")){
-	 Application.LoadLevel(Application.loadedLevelName.ToString());
+	 Application.LoadLevel(Application.loadedLevelName);
     }
 
 	 

@@ -1,13 +1,11 @@
 using UnityEngine;
-using System;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 [System.Serializable]
 public class kilitayari : MonoBehaviour {
 int kacacik=1;
-bool t = true;
 void Start () {
-	if (PlayerPrefs.HasKey("kacacik")==t){
+	if (PlayerPrefs.HasKey("kacacik")){
 
 	kacacik=PlayerPrefs.GetInt("kacacik");
 	PlayerPrefs.Flush();

@@ -28,7 +28,7 @@ public class menuscript : MonoBehaviour {
       if (Input.touchCount > 0 ) {
 	if (deger == 0 && !reklamacilsin) {
 	  
-		RaycastHit hit=new RaycastHit();
+		RaycastHit hit;
 		Ray ray = kamera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
 		if (Physics.Raycast(ray, out hit, 100)) {
 			if (hit.collider.gameObject.name=="41") {
