@@ -15,6 +15,7 @@ namespace UnityEngine {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 forward => new Vector3(0, 0, 1);
+		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 left => new Vector3(-1, 0, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public static Vector3 operator *(Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
@@ -36,16 +37,16 @@ namespace UnityEngine {
 			set { q = Euler(value); }
 		}
 
-		internal static N.Quaternion Euler(Vector3 e) => N.Quaternion.CreateFromYawPitchRoll(e.y * Mathf.PI / 180, e.x * Mathf.PI / 180, e.z * Mathf.PI / 180);
+		internal static N.Quaternion Euler(Vector3 e) => N.Quaternion.CreateFromYawPitchRoll(e.y * Mathf.Deg2Rad, e.x * Mathf.Deg2Rad, e.z * Mathf.Deg2Rad);
 
 		static float Degrees(float radians) {
-			float d = radians * 180 / Mathf.PI % 360;
+			float d = radians / Mathf.Deg2Rad % 360;
 			return d < 0 ? (d + 360) % 360 : d;
 		}
 	}
 
 	public static class Mathf {
-		public const float PI = MathF.PI;
+		public const float Deg2Rad = MathF.PI / 180;
 		public static float Sin(float f) => MathF.Sin(f);
 		public static float Cos(float f) => MathF.Cos(f);
 		public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
@@ -80,7 +81,7 @@ namespace UnityEngine {
 			localRotation = space == Space.Self ? localRotation * turn : toLocal * turn * world;
 		}
 		public void RotateAround(Vector3 point, Vector3 axis, float angle) {
-			N.Quaternion turn = N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis), angle * Mathf.PI / 180);
+			N.Quaternion turn = N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis), angle * Mathf.Deg2Rad);
 			position = (N.Vector3)point + N.Vector3.Transform((N.Vector3)position - point, turn);
 			rotation = new Quaternion(turn * world);
 		}

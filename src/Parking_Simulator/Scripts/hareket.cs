@@ -297,10 +297,10 @@ public class hareket : MonoBehaviour {
 
                 
                     	if (direksiyonaci>0) {
-		transform.RotateAround(silindir.transform.position, new Vector3(0,1,0), (float)(direksiyonaci*hiz/30));
+		transform.RotateAround(silindir.transform.position, Vector3.up, (float)(direksiyonaci*hiz/30));
                     }
 					else if (direksiyonaci<0) {
-                    transform.RotateAround(silindir.transform.position, new Vector3(0,1,0), (float)(direksiyonaci*hiz/30));
+                    transform.RotateAround(silindir.transform.position, Vector3.up, (float)(direksiyonaci*hiz/30));
                     }
 
 

@@ -37,10 +37,10 @@ bool baslat;
 	}
 
 	if (yon){
-	transform.RotateAround(cisim.transform.position, new Vector3(Mathf.Sin(rotationy*Mathf.PI/180), 0,Mathf.Cos(rotationy*Mathf.PI/180)) , 10* Time.deltaTime);
+	transform.RotateAround(cisim.transform.position, new Vector3(Mathf.Sin(rotationy*Mathf.Deg2Rad), 0,Mathf.Cos(rotationy*Mathf.Deg2Rad)) , 10* Time.deltaTime);
 	}
 	else {
-	transform.RotateAround(cisim.transform.position, new Vector3(Mathf.Sin(rotationy*Mathf.PI/180), 0,Mathf.Cos(rotationy*Mathf.PI/180)) , -10* Time.deltaTime);
+	transform.RotateAround(cisim.transform.position, new Vector3(Mathf.Sin(rotationy*Mathf.Deg2Rad), 0,Mathf.Cos(rotationy*Mathf.Deg2Rad)) , -10* Time.deltaTime);
 	}
 	}
 
