@@ -91,7 +91,7 @@ public class hareket : MonoBehaviour {
                             ilkdokunmay=touch.position.y;
                             direksiyondami=true;
                             direksiyonparmak=touch.fingerId;
-                            deger=direksiyonaci;
+                            ilkdireksiyonaci=direksiyonaci;
                             }
                             if (touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) {
                             frendugme=true;
@@ -122,12 +122,12 @@ public class hareket : MonoBehaviour {
 							if (kamerailkdokunmami) {
                      		if (!(touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y > Screen.height/2 && touch.position.y < Screen.height*3/4) && !(touch.position.x > 0 && touch.position.y < Screen.height/2 && touch.position.x < Screen.height/2 && touch.position.y > 0) && !(touch.position.x < Screen.width*34/42 && touch.position.x > Screen.width*27/42 && touch.position.y < Screen.height/4) && !(touch.position.x > Screen.width*6/7 && touch.position.x < Screen.width && touch.position.y < Screen.height/4)) {
 							double giden=(kamerailkx+(touch.position.x-kamerailkdokunmax)/Screen.width*500);
-							Vector3 op=kamerakuresi.transform.localEulerAngles;
-							op.y=(float)giden;
-							kamerakuresi.transform.localEulerAngles=op;
-							Vector3 oi = new Vector3(Mathf.Clamp((int)(kamerailky-(touch.position.y-kamerailkdokunmay)/Screen.height*500),0,60),  sphere.transform.rotation.eulerAngles.y, sphere.transform.rotation.eulerAngles.z);
+							Vector3 kamerakuresiaci=kamerakuresi.transform.localEulerAngles;
+							kamerakuresiaci.y=(float)giden;
+							kamerakuresi.transform.localEulerAngles=kamerakuresiaci;
+							Vector3 sphereaci = new Vector3(Mathf.Clamp((int)(kamerailky-(touch.position.y-kamerailkdokunmay)/Screen.height*500),0,60),  sphere.transform.rotation.eulerAngles.y, sphere.transform.rotation.eulerAngles.z);
 									Quaternion rotation = sphere.transform.rotation;
-									rotation.eulerAngles = oi;
+									rotation.eulerAngles = sphereaci;
 									sphere.transform.rotation = rotation;
 									}
 							}	
@@ -141,11 +141,11 @@ public class hareket : MonoBehaviour {
 							ilkdokunmax=touch.position.x;
                             ilkdokunmay=touch.position.y;
 							ilkkeza=true;
-							deger=direksiyonaci;
+							ilkdireksiyonaci=direksiyonaci;
 							}
                             dokunmax=touch.position.x;
                             dokunmay=touch.position.y;
-                            direksiyonaci=((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)+deger;
+                            direksiyonaci=((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)+ilkdireksiyonaci;
                             if (direksiyonaci>360) {
                             direksiyonaci=360;
                             }
@@ -163,11 +163,11 @@ public class hareket : MonoBehaviour {
                             ilkdokunmay=touch.position.y;
 							ilkkezb=true;
 							
-							deger=direksiyonaci;
+							ilkdireksiyonaci=direksiyonaci;
 							}
                             dokunmax=touch.position.x;
                             dokunmay=touch.position.y;
-                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*-360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)-deger);
+                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*-360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)-ilkdireksiyonaci);
                             if (direksiyonaci>360) {
                             direksiyonaci=360;
                             }
@@ -184,11 +184,11 @@ public class hareket : MonoBehaviour {
 							ilkdokunmax=touch.position.x;
                             ilkdokunmay=touch.position.y;
 							ilkkezc=true;
-							deger=direksiyonaci;
+							ilkdireksiyonaci=direksiyonaci;
 							}
                             dokunmax=touch.position.x;
                             dokunmay=touch.position.y;
-                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*-360)-deger);
+                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*-360)-ilkdireksiyonaci);
                             if (direksiyonaci>360) {
                             direksiyonaci=360;
                             }
@@ -205,11 +205,11 @@ public class hareket : MonoBehaviour {
 							ilkdokunmax=touch.position.x;
                             ilkdokunmay=touch.position.y;
 							ilkkezd=true;
-							deger=direksiyonaci;
+							ilkdireksiyonaci=direksiyonaci;
 							}
                             dokunmax=touch.position.x;
                             dokunmay=touch.position.y;
-                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)-deger);
+                            direksiyonaci=-1*(((dokunmax-ilkdokunmax)/Screen.height*360) + (((dokunmay-ilkdokunmay)/Screen.height)*360)-ilkdireksiyonaci);
                             if (direksiyonaci>360) {
                             direksiyonaci=360;
                             }
@@ -434,7 +434,7 @@ public class hareket : MonoBehaviour {
 
 }
 
-	void OnTriggerEnter(Collider dururlari) {
+	void OnTriggerEnter(Collider engel) {
 	Time.timeScale=0;
 	kaza=true;
 	}
@@ -448,7 +448,7 @@ public class hareket : MonoBehaviour {
     double hiz=0;
     bool direksiyondami=false;
     double direksiyonaci=0;
-    double deger;
+    double ilkdireksiyonaci;
     bool kaza=false;
     double ilkdokunmax=0;
     double ilkdokunmay=0;

@@ -6,7 +6,7 @@ public class menuscript : MonoBehaviour {
 	   public Camera kamera2;
 	private Camera kamera;
 	
-	private int deger;
+	private int dokunmaislendi;
 	AndroidJavaClass javaClass1;
 	
 	   bool reklamacilsin=true;
@@ -26,7 +26,7 @@ public class menuscript : MonoBehaviour {
 	Application.Quit();
 	}
       if (Input.touchCount > 0 ) {
-	if (deger == 0 && !reklamacilsin) {
+	if (dokunmaislendi == 0 && !reklamacilsin) {
 	  
 		RaycastHit hit;
 		Ray ray = kamera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
@@ -60,11 +60,11 @@ public class menuscript : MonoBehaviour {
 			Application.LoadLevel(hit.collider.gameObject.name);
 			}
 			}
-		deger=1;
+		dokunmaislendi=1;
 	}
 
 	} else {
-		deger = 0;
+		dokunmaislendi = 0;
 	}
   }
 
