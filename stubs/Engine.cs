@@ -103,9 +103,6 @@ namespace UnityEngine {
 		}
 	}
 
-	public class AndroidJavaClass {
-	}
-
 	public static class Application {
 		public static string loadedLevelName { get; internal set; }
 		public static void LoadLevel(string name) => Engine.next = name;

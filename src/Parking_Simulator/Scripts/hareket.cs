@@ -15,12 +15,9 @@ public class hareket : MonoBehaviour {
 	  public GameObject sphere;
 	  int kamerailkdokunmax;
 	  int kamerailkdokunmay;
-	  int kameradokunmax;
-	  int kameradokunmay;
 	  bool kamerailkdokunmami;
 	  double kamerailky;
 	  double kamerailkx;
-	  double spheresayisi;
 	  public GameObject kamerakuresi;
       public Texture vites2;
       bool vites=true;
@@ -506,8 +503,4 @@ public class hareket : MonoBehaviour {
 	countdown.text="";
 	}
 	}
-
-   AndroidJavaClass javaClass3;   
-
-    AndroidJavaClass javaClass7;
 } 

@@ -7,7 +7,6 @@ public class menuscript : MonoBehaviour {
 	private Camera kamera;
 	
 	private int dokunmaislendi;
-	AndroidJavaClass javaClass1;
 	
 	   bool reklamacilsin=true;
 	void Start () {
@@ -18,7 +17,6 @@ public class menuscript : MonoBehaviour {
 
 	  public Texture carpi;
   public Texture reklam;
-	AndroidJavaClass javaClass3;   
 
 
   void Update () {
