@@ -1,4 +1,4 @@
-// Each test plays a job of the game, or a rule that the jobs rest on, through the example's scenes and the
+// Each test plays a part of the game, or a rule that those parts rest on, through the example's scenes and the
 // stand-in's frames: typed lines in, what the scripts did out. Each test keeps its progress in a file of its own.
 using System.IO;
 using System.Linq;
